@@ -6,18 +6,18 @@ namespace GoogleMobileAds.Api {
 
 	public class AdRequest {
 		public class Builder {
-			public AdRequest Build () => new AdRequest ();
+			public AdRequest Build() => new();
 		}
 	}
 
-	public class BannerView (string adUnitId, AdSize size, AdPosition position) {
-		public void LoadAd (AdRequest request) => Console.WriteLine ($"Ad: {size} requested at the {position} for {adUnitId}");
+	public class BannerView(string adUnitId, AdSize size, AdPosition position) {
+		public void LoadAd(AdRequest request) => Console.WriteLine($"Ad: {size} requested at the {position} for {adUnitId}");
 	}
 
 	public class InterstitialAd {
-		public InterstitialAd (string adUnitId) {}
-		public void LoadAd (AdRequest request) {}
-		public bool IsLoaded () => false;
-		public void Show () {}
+		public InterstitialAd(string adUnitId) {}
+		public void LoadAd(AdRequest request) {}
+		public bool IsLoaded() => false;
+		public void Show() {}
 	}
 }
