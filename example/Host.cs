@@ -67,10 +67,10 @@ public static class Host {
 		var word = line.Split(' ');
 		Input.touches = word[0] == "tap" ? [new Touch { position = new Vector2(float.Parse(word[1]), float.Parse(word[2])), phase = TouchPhase.Began }] : [];
 		Input.keyDown = word[0] == "back" ? KeyCode.Escape : null;
-		Send("FixedUpdate");
 		if (word[0] == "fall")
 			GameObject.Find("Floor")?.SendMessage("OnTriggerEnter2D", GameObject.Find("Ball").GetComponent<Collider2D>());
 		Send("Update");
+		Send("LateUpdate");
 		if (Application.levelToLoad != null)
 			Load(Application.levelToLoad);
 	}

@@ -17,7 +17,7 @@ public class AdMobController : MonoBehaviour {
 	private void RequestBanner() {
 		string adUnitId = "ca-app-pub-0000000000000000/0000000000";
 		
-		BannerView bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 			// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 			// Load the banner with the request.

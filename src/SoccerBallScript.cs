@@ -27,7 +27,7 @@ public class SoccerBallScript : MonoBehaviour {
 		}
 	}
 	
-	void FixedUpdate () {
+	void LateUpdate () {
 		//handle ball up on touch.
 		if (Input.touchCount > 0){
 			// Only the first finger's initial contact counts, so holding or dragging never scores

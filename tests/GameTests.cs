@@ -47,6 +47,7 @@ public class GameTests {
 		Assert.Equal("High Score:  0", script.highscoretext.text);
 		body.velocity = new Vector2(1, -3);
 		Host.Frame("tap 540 1300"); // below the centre
+		script.gameObject.SendMessage("FixedUpdate"); // a second physics step in the frame
 		Assert.True(Get<AudioSource>("Ball").isPlaying);
 		Assert.Equal("1", script.scoretext.text);
 		Assert.Equal(Vector2.zero, body.velocity);
