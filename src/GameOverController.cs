@@ -17,8 +17,7 @@ public class GameOverController : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D coll) {
 		if (coll.gameObject.tag == "Ball") {
-			var ad = GetComponent<AudioSource> ();
-			ad.Play ();
+			GetComponent<AudioSource> ().Play ();
 			StartCoroutine (GameOver ());
 		}
 	}

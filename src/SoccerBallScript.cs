@@ -38,8 +38,7 @@ public class SoccerBallScript : MonoBehaviour {
 				hit = Physics2D.Raycast(mypos, Vector2.zero);
 				if (hit) {
 					if (hit.transform.gameObject.tag == "Ball"){
-						var ad = GetComponent<AudioSource> ();
-						ad.Play ();
+						GetComponent<AudioSource> ().Play ();
 						//increment score when hit on the ball.
 						score++;
 						scoretext.text = score.ToString ();

@@ -23,8 +23,7 @@ public class StartController : MonoBehaviour {
 			RaycastHit2D hit = Physics2D.Raycast (ray.origin, ray.direction);
 			// Only a collider tagged Play starts the game.
 			if (hit && hit.collider.tag == "Play"){
-				var ad = GetComponent<AudioSource> ();
-				ad.Play ();
+				GetComponent<AudioSource> ().Play ();
 				Application.LoadLevel ("Main");
 			}
 		}
