@@ -48,7 +48,7 @@ public class SoccerBallScript : MonoBehaviour {
 						Vector2 direction = (mycenter-mypos).normalized;
 						// Clearing velocity first gives every tap the same lift, however fast the
 						// ball was falling.
-						rb2D.velocity = new Vector2(0,0);
+						rb2D.velocity = Vector2.zero;
 						// A touch below the centre pushes away from it, upward; a touch above uses
 						// the reverse, so the push still has an upward part. A touch exactly on
 						// the centre gives a zero direction, so only torque applies.
