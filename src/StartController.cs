@@ -38,9 +38,9 @@ public class StartController : MonoBehaviour {
 		float worldScreenHeight = Camera.main.orthographicSize * 2;
 		
 		// calculate the game world width from the screen aspect ratio
-		float screenToWorldRatio = worldScreenHeight / Screen.height * Screen.width ;
+		float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width ;
 		
 		// assign the scaling factor
-		background.transform.localScale = new Vector3 (screenToWorldRatio / spriteWidth, worldScreenHeight / spriteHeight, 0);
+		background.transform.localScale = new Vector3 (worldScreenWidth / spriteWidth, worldScreenHeight / spriteHeight, 0);
 	}
 }
