@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GoogleMobileAds.Api;
 
 public class GameOverController : MonoBehaviour {
 
